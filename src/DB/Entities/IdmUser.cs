@@ -1,0 +1,6 @@
+namespace GALREVAN.Identity.DB.Entities
+{
+    public class IdmUser
+    {
+    }
+}
